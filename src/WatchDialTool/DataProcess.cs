@@ -692,7 +692,7 @@ namespace WatchDialTool.Fun
                 pathLength += bytesTowrite.Length;
 
             }
-            else if (control.FontPath != null && control.FontPath.Length >= 0)
+            else if (control.FontPath != null && control.FontPath.Length > 0)
             {
                 path = OpFile.GetRelativePath(control.FontPath, savePath); //相对路径
                 bytesTowrite = Encoding.UTF8.GetBytes(path);

@@ -966,7 +966,7 @@ namespace WatchDialTool
         private void ScrollTimer_Tick(object sender, EventArgs e)
         {
             // 计时器每次触发时，增加滚动偏移量
-            if (_scrollingIndex != -1)
+            if (_scrollingIndex != -1 && _scrollingIndex < listView1.Items.Count)
             {
                 ListViewItem item = listView1.Items[_scrollingIndex];
                 Size textSize = TextRenderer.MeasureText(item.SubItems[2].Text, listView1.Font);
@@ -1267,7 +1267,7 @@ namespace WatchDialTool
         {
             File.Delete(".\\BitmapTemp.bmp");
             GC.Collect();
-            GC.WaitForFullGCComplete();
+            GC.WaitForPendingFinalizers();
         }
         private void FilePut_ButtonClick(object sender, EventArgs e)
         {

@@ -4,6 +4,7 @@ using System.IO;
 using System.Drawing;
 using System.Drawing.Imaging;
 using WatchDialTool.Data;
+using PAR = PARFile.PAR;
 
 namespace WatchDialTool.Fun
 {

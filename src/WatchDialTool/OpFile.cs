@@ -181,12 +181,12 @@ namespace WatchDialTool.Fun
             {
                 for (int j = 0; j < i; j++)
                 {
-                    P = P.Substring(0, P.LastIndexOf("\\"));
+                    P = P.Substring(0, P.LastIndexOf(Path.DirectorySeparatorChar));
                 }
                 AllPath = P;
                 for (int j = i; j < a.Length; j++)
                 {
-                    AllPath = AllPath + @"\" + a[j];
+                    AllPath = AllPath + Path.DirectorySeparatorChar + a[j];
                 }
             }
             else
