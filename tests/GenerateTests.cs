@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using WatchDialTool;
@@ -25,7 +26,7 @@ public class GenerateTests : IDisposable
     /// <summary>
     /// 生成 as Form1.CreatedFile_ButtonClick runs it, below its dialogs and message boxes.
     /// </summary>
-    private static byte[] Generate(List<WatchControl> controls, string path)
+    private byte[] Generate(List<WatchControl> controls, string path)
     {
         new ImageConvert().AllCovert(controls);
         byte[] userID = DataProcess.StringHexToBytes("1234", 4);
@@ -51,6 +52,7 @@ public class GenerateTests : IDisposable
         };
         config.FileCrc = Form1.Crc32.ComputeChecksum(original);
         File.WriteAllBytes(path, config.ToByteArray().Concat(original).ToArray());
+        typeof(Form1).GetMethod("ClearCache", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_form, null);
         return File.ReadAllBytes(path);
     }
 

@@ -177,6 +177,20 @@ public class MainFormTests : IDisposable
     }
 
     [Fact]
+    public void New_ClearsTheControlsAndTheBoard()
+    {
+        Ui.Press(_form, "AddControl_button");
+
+        Ui.Handler(_form, "NewButton_Click", null);
+        System.Threading.Thread.Sleep(120);
+        Application.DoEvents();
+
+        Assert.Empty(ListNames());
+        Assert.Empty(Controls());
+        Assert.False(Ui.Drawn(Board(), new Rectangle(0, 0, 320, 385)));
+    }
+
+    [Fact]
     public void LayerButtons_MoveTheControlInListAndDrawingOrder()
     {
         for (int i = 0; i < 3; i++)
