@@ -12,17 +12,8 @@ using WatchDialTool.Data;
 using WatchDialTool.Fun;
 using Xunit;
 
-public class GenerateTests : IDisposable
+public class GenerateTests : MainWindowTest
 {
-    private readonly Form1 _form = Ui.NewMainForm();
-    private readonly string _dir = Ui.TempDir();
-
-    public void Dispose()
-    {
-        _form.Close();
-        _form.Dispose();
-    }
-
     /// <summary>
     /// 生成 as Form1.CreatedFile_ButtonClick runs it, below its dialogs and message boxes.
     /// </summary>
@@ -79,9 +70,7 @@ public class GenerateTests : IDisposable
 
     private void AddPicture(string picture, int type, int mode)
     {
-        Ui.Press(_form, "AddControl_button");
-        Ui.Attach(_form, picture);
-        Ui.SetType(_form, type);
+        AddPicture(picture, type);
         ComboBox box = Ui.Field<ComboBox>(_form, "Mode_comboBox");
         box.SelectedIndex = mode;
         Ui.Handler(_form, "StaticText_Changed", box);

@@ -12,17 +12,8 @@ using WatchDialTool.Data;
 using WatchDialTool.Fun;
 using Xunit;
 
-public class MainFormTests : IDisposable
+public class MainFormTests : MainWindowTest
 {
-    private readonly Form1 _form = Ui.NewMainForm();
-    private readonly string _dir = Ui.TempDir();
-
-    public void Dispose()
-    {
-        _form.Close();
-        _form.Dispose();
-    }
-
     private List<WatchControl> Controls()
     {
         return Ui.Field<List<WatchControl>>(_form, "_controls");
@@ -36,15 +27,6 @@ public class MainFormTests : IDisposable
     private string[] ListNames()
     {
         return Ui.Field<ListView>(_form, "listView1").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
-    }
-
-    /// <summary>Adds a control and makes it a picture control of the given picture.</summary>
-    private WatchControl AddPicture(string picture)
-    {
-        Ui.Press(_form, "AddControl_button");
-        Ui.Attach(_form, picture);
-        Ui.SetType(_form, WatchDataType.PICTURE_TYPE);
-        return Ui.Selected(_form);
     }
 
     private string Visible(string label)

@@ -137,3 +137,27 @@ static class Ui
         return false;
     }
 }
+
+/// <summary>
+/// A test of the main window: a new Form1 a test, a folder for the pictures it makes.
+/// </summary>
+public abstract class MainWindowTest : IDisposable
+{
+    protected readonly Form1 _form = Ui.NewMainForm();
+    protected readonly string _dir = Ui.TempDir();
+
+    public void Dispose()
+    {
+        _form.Close();
+        _form.Dispose();
+    }
+
+    /// <summary>Adds a control and makes it a picture control (or another picture type) of the given picture.</summary>
+    internal WatchControl AddPicture(string picture, int type = WatchDataType.PICTURE_TYPE)
+    {
+        Ui.Press(_form, "AddControl_button");
+        Ui.Attach(_form, picture);
+        Ui.SetType(_form, type);
+        return Ui.Selected(_form);
+    }
+}
