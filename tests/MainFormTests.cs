@@ -143,19 +143,25 @@ public class MainFormTests : MainWindowTest
     }
 
     [Fact]
-    public void Delete_RemovesTheControlAndSelectsTheOneBefore()
+    public void Delete_RemovesTheControlAndSelectsTheOneBeforeWithItsBinding()
     {
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < 2; i++)
         {
             Ui.Press(_form, "AddControl_button");
         }
+        Ui.SetType(_form, WatchDataType.BAR_TYPE);
+        Ui.SetType2(_form, 2);
+        Ui.Press(_form, "AddControl_button");
 
         Ui.Press(_form, "Delete_button");
+        Ui.Enter(_form, "LocationY_textBox", "192");
 
         Assert.Equal(new[] { "Control0", "Control1" }, ListNames());
         Assert.Equal(new[] { "Control0", "Control1" }, Controls().Select(c => c.Name));
         Assert.Equal("Control1", Ui.Selected(_form).Name);
         Assert.True(Ui.Selected(_form).Item.Selected);
+        Assert.Equal(3, Ui.Selected(_form).GetType1());
+        Assert.Equal(2, Ui.Field<ComboBox>(_form, "Type2_comboBox").SelectedIndex);
     }
 
     [Fact]

@@ -1120,8 +1120,8 @@ namespace WatchDialTool
                     FileName_label.Text = _selControl.Name;
 
                     ParamControl();
-                    Read_Header();
                     Type1_Changed();
+                    Read_Header();
 
                     
                 }
