@@ -95,7 +95,6 @@ public class MainFormTests : MainWindowTest
         Assert.False(Ui.Drawn(Board(), new Rectangle(160, 225, 10, 10)));
 
         Ui.Field<CheckBox>(_form, "OriginalMode_checkBox").Checked = true;
-        Ui.StopTimer(_form);
         Assert.False(Ui.Drawn(Board(), new Rectangle(195, 182, 10, 10)));
         Assert.True(Ui.Drawn(Board(), new Rectangle(160, 225, 10, 10)));
     }

@@ -14,13 +14,21 @@ using Xunit;
 /// </summary>
 static class Ui
 {
+    /// <summary>
+    /// A new main window. Under Mono, libgdiplus breaks the heap when a font that drew text is finalized while another
+    /// thread draws: the forms of the test before are finalized here, and the preview timer, which draws from a pool
+    /// thread, is left idle.
+    /// </summary>
     public static Form1 NewMainForm()
     {
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
         Show_Form.form = null;
         UserData_Form.form = null;
         Fields_Form.form = null;
         UserData_Form.data = new UserData();
         Form1 form = new Form1();
+        typeof(Form1).GetField("_tmr", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, new System.Timers.Timer());
         form.Show();
         return form;
     }
@@ -30,19 +38,9 @@ static class Ui
         return (T)obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(obj);
     }
 
-    /// <summary>Presses a button of the form, then holds the preview timer so that it does not draw beside the test.</summary>
     public static void Press(Form form, string button)
     {
         Field<Button>(form, button).PerformClick();
-        StopTimer(form);
-    }
-
-    public static void StopTimer(Form form)
-    {
-        if (form is Form1)
-        {
-            Field<System.Timers.Timer>(form, "_tmr")?.Stop();
-        }
     }
 
     public static WatchControl Selected(Form1 form)
@@ -85,7 +83,6 @@ static class Ui
     public static void Handler(Form form, string name, object sender, EventArgs e = null)
     {
         form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, new object[] { sender, e ?? EventArgs.Empty });
-        StopTimer(form);
     }
 
     /// <summary>Types a value into a box and confirms it with Enter, as the box's own events do.</summary>

@@ -137,6 +137,7 @@ namespace WatchDialTool.Fun
             g.DrawRectangle(p, 0, 0, width - 1, height - 1);
             //将提示写到图片中
             g.DrawString(text, font, Brushes.Red, point);
+            font.Dispose();
             g.Dispose();
             return bmp;
         }

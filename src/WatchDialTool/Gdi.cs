@@ -132,6 +132,7 @@ namespace WatchDialTool.Fun
                     a[1] = (int)stringSize.Height;
                     control.SetWH(a);
                     g.DrawString(str, font, Brushes.White, control.Picture_X - a[0] / 2, control.Picture_Y - a[1] / 2);
+                    font.Dispose();
 
 
                 }
