@@ -38,6 +38,7 @@ static class Ui
         return (T)obj.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(obj);
     }
 
+    /// <summary>Presses a button of the form.</summary>
     public static void Press(Form form, string button)
     {
         Field<Button>(form, button).PerformClick();
