@@ -83,6 +83,25 @@ public class MainFormTests : MainWindowTest
     }
 
     [Fact]
+    public void NumberOfSubType81_KeepsItsChannel()
+    {
+        Ui.Press(_form, "AddControl_button");
+        WatchControl control = Ui.Selected(_form);
+        control.SetType(WatchDataType.NUM_TYPE);
+        control.SetType1(81);
+        control.SetParam(new byte[8]);
+        Ui.Handler(_form, "ListView_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        ComboBox channel = Ui.Field<ComboBox>(_form, "Param2_comboBox");
+        Assert.True(channel.Visible);
+
+        channel.SelectedIndex = 3;
+        Ui.Handler(_form, "StaticText_Changed", channel);
+
+        Assert.Equal(3, control.GetByteParam()[1]);
+        Assert.Equal(3, channel.SelectedIndex);
+    }
+
+    [Fact]
     public void Pointer_TakesItsParametersAndOriginalModeDrawsItUnrotated()
     {
         WatchControl control = AddPicture(Ui.Picture(Path.Combine(_dir, "ptr.png"), 10, 80, (x, y) => Color.Yellow));
@@ -175,6 +194,21 @@ public class MainFormTests : MainWindowTest
         Assert.Empty(ListNames());
         Assert.Empty(Controls());
         Assert.False(Ui.Drawn(Board(), new Rectangle(0, 0, 320, 385)));
+    }
+
+    [Fact]
+    public void BitMapProcess_CopiesIntoTheCallersBitmapAndWritesTextOnTheGivenPicture()
+    {
+        BitMapProcess process = new BitMapProcess();
+        Bitmap source = new Bitmap(Ui.Picture(Path.Combine(_dir, "src.png"), 5, 4, (x, y) => Color.Red));
+        Bitmap copy = null;
+        process.Copy(source, ref copy);
+        Assert.Equal(Color.Red.ToArgb(), copy.GetPixel(4, 3).ToArgb());
+
+        Bitmap picture = new Bitmap(Ui.Picture(Path.Combine(_dir, "black.png"), 200, 100, (x, y) => Color.Black));
+        int[] size = process.DrawText(picture, "88", 120, 50);
+        Assert.True(Ui.Drawn(picture, new Rectangle(120, 50, size[0], size[1])));
+        Assert.False(Ui.Drawn(picture, new Rectangle(0, 0, 120, 50)));
     }
 
     [Fact]

@@ -44,7 +44,7 @@ public class ProjectFileTests
         num.IsFilter = true;
         WatchControl[] saved = { text, pic, num };
 
-        OpFile.MakeSaveFile(saved.ToList(), path, "0000ABCD", "0012", new Size(240, 296));
+        Assert.True(OpFile.MakeSaveFile(saved.ToList(), path, "0000ABCD", "0012", new Size(240, 296)));
         ListView listView = new ListView();
         TextBox userID = new TextBox(), id = new TextBox();
         Size dip = new Size();
@@ -68,5 +68,21 @@ public class ProjectFileTests
         }
         Assert.Equal(new[] { "", picture, font }, listView.Items.Cast<ListViewItem>().Select(item => item.SubItems[2].Text));
         Assert.Equal(12, loaded[1].Width);
+
+        WatchControl blank = Make(6, WatchDataType.NUM_TYPE, 65, 70, 80, new byte[8]);
+        blank.PicPath = " ";
+        blank.FontPath = "";
+        Assert.True(OpFile.MakeSaveFile(new[] { blank, text }.ToList(), path, "0000ABCD", "0012", dip));
+        loaded = OpFile.ReadSaveFile(path, new ListView(), userID, id, ref dip);
+        Assert.Equal(new[] { "Control6", "Control0" }, loaded.Select(c => c.Name));
+        Assert.Equal(new[] { 70, 80 }, loaded[0].GetXY1());
+    }
+
+    [Fact]
+    public void Project_SavedWhereNoFileCanBeWritten_ReportsTheFailure()
+    {
+        string path = Path.Combine(Ui.TempDir(), "none", "dial.txt");
+
+        Assert.False(OpFile.MakeSaveFile(new[] { new WatchControl() }.ToList(), path, "0", "0", new Size(240, 296)));
     }
 }

@@ -147,7 +147,7 @@ namespace WatchDialTool.Fun
         /// </summary>
         /// <param name="sourceBitmap">origin picture</param>
         /// <param name="destiantionBitmap">copy</param>
-        public void Copy(Bitmap sourceBitmap, Bitmap destiantionBitmap)
+        public void Copy(Bitmap sourceBitmap, ref Bitmap destiantionBitmap)
         {
             destiantionBitmap = new Bitmap(sourceBitmap.Width, sourceBitmap.Height);
             Graphics g = Graphics.FromImage(destiantionBitmap);
@@ -172,9 +172,9 @@ namespace WatchDialTool.Fun
             w_h[0] = (int)size.Width;
             w_h[1] = (int)size.Height;
             g.DrawString(text, font, Brushes.White, 0, 0);
-            pic = new Bitmap(w_h[0], w_h[1]);
+            font.Dispose();
             Graphics g2 = Graphics.FromImage(pic);
-            g2.DrawImage(picture, x, y, w_h[0], w_h[1]);//在原图上指定位置画图 
+            g2.DrawImage(picture, new Rectangle(x, y, w_h[0], w_h[1]), new Rectangle(0, 0, w_h[0], w_h[1]), GraphicsUnit.Pixel);//在原图上指定位置画图 
             return w_h;
         }
 

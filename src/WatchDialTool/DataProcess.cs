@@ -703,7 +703,7 @@ namespace WatchDialTool.Fun
             list.AddRange(DataProcess.IntToBytes(pathLength, 2));//2个bit表长度
 
 
-            if (path != "" && path != null) //路径有效可以写入
+            if (path != "" && path != null && path != " ") //路径有效可以写入
             {
                 list.AddRange(Encoding.UTF8.GetBytes(path));
             }

@@ -432,9 +432,9 @@ namespace WatchDialTool
                     Param1_comboBox.SelectedIndex = tmpInt[0] & 1;            
                     if(type2 != 255)
                     {
-                        if( type2 >= 78 && type2 <= 80)
+                        if( type2 >= 78 && type2 <= 81)
                         {
-                            if (type2 == 79)
+                            if (type2 == 79 || type2 == 81)
                             {
                                 Param2_comboBox.SelectedIndex = tmpParam[1];
 
@@ -547,9 +547,9 @@ namespace WatchDialTool
        
                     if(type2 != 255)
                     {
-                        if( type2 >= 78 && type2 <= 80)
+                        if( type2 >= 78 && type2 <= 81)
                         {
-                            if (type2 == 79)
+                            if (type2 == 79 || type2 == 81)
                             {          
                                 tmpParam[1] = (byte)Param2_comboBox.SelectedIndex;
                                 tmpXY = Get_IntParams(3,2);
@@ -1253,9 +1253,7 @@ namespace WatchDialTool
             }));
 
 
-            OpFile.MakeSaveFile(_controls, textPath, UserID_textBox.Text, ID_textBox.Text,_dip);
-
-            MessageBox.Show("成功");
+            MessageBox.Show(OpFile.MakeSaveFile(_controls, textPath, UserID_textBox.Text, ID_textBox.Text,_dip) ? "成功" : "失败");
 
 
             thread.Start();
@@ -2096,8 +2094,7 @@ namespace WatchDialTool
             {
                 try
                 {
-                    OpFile.MakeSaveFile(_controls, path, UserID_textBox.Text, ID_textBox.Text,_dip);
-                    MessageBox.Show("保存成功");
+                    MessageBox.Show(OpFile.MakeSaveFile(_controls, path, UserID_textBox.Text, ID_textBox.Text,_dip) ? "保存成功" : "保存失败");
                 }
                 catch (Exception)
                 {
@@ -2238,8 +2235,7 @@ namespace WatchDialTool
             {
                 try
                 {
-                    OpFile.MakeSaveFile(_controls, path, UserID_textBox.Text, ID_textBox.Text,this._dip);
-                    MessageBox.Show("保存成功");
+                    MessageBox.Show(OpFile.MakeSaveFile(_controls, path, UserID_textBox.Text, ID_textBox.Text,this._dip) ? "保存成功" : "保存失败");
                 }
                 catch (Exception)
                 {

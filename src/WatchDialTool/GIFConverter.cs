@@ -44,6 +44,7 @@ namespace WatchDialTool.Fun
             }
             else
             {
+                picture.Dispose();
                 throw new Exception("GIF拼图超过限制高度");
             }
             picture.Dispose();

@@ -230,7 +230,8 @@ namespace WatchDialTool.Fun
         /// <param name="Path">保存路径</param>
         /// <param name="UserID">用户ID</param>
         /// <param name="ID">ID</param>
-        public static void MakeSaveFile(List<WatchControl> Controls, string Path, string UserID, string ID, Size Dip)
+        /// <returns>是否保存成功</returns>
+        public static bool MakeSaveFile(List<WatchControl> Controls, string Path, string UserID, string ID, Size Dip)
         {
             List<byte> list = new List<byte>();
             byte[] userId = DataProcess.StringHexToBytes(UserID, 4);
@@ -243,7 +244,7 @@ namespace WatchDialTool.Fun
             {
                 list.AddRange(DataProcess.MakeSaveData(pic, Path));
             }
-            Create_File(list.ToArray(), Path);
+            return Create_File(list.ToArray(), Path);
         }
         /// <summary>
         /// 读取.Cicada文件时，还原UI和控件

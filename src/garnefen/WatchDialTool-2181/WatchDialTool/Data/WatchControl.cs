@@ -322,6 +322,7 @@ namespace WatchDialTool.Data
                 GIFConverter gif = new GIFConverter();                
                 gif.InPath = PicPath;
                 gif.OutPath = path;
+                srcImage.Dispose();
                 try
                 {
                     gif.StartConverter(ref num);
@@ -336,6 +337,7 @@ namespace WatchDialTool.Data
             }
             ShowPicture = new Bitmap(srcImage, srcImage.Width, srcImage.Height);
             SetWH(new int[] { srcImage.Width, srcImage.Height });
+            srcImage.Dispose();
             if (num > 1)
             {
                 Pictures.AddRange(process.MdCut(ShowPicture, num));
@@ -351,6 +353,7 @@ namespace WatchDialTool.Data
             Image srcImage = Image.FromFile(PicPath);
             Picture = new Bitmap(srcImage, srcImage.Width, srcImage.Height);
             SetWH(new int[] { srcImage.Width, srcImage.Height });
+            srcImage.Dispose();
         }
 
         private int Time(string timeStr, int num)
