@@ -477,8 +477,8 @@ namespace WatchDialTool.Fun
                 int mType = control.GetType();
                 byte[] param = control.GetByteParam();
 
-                if ((mType == 3) || (mType == 6)
-                    || ((mType == 4) && ((param[0] & 0x01) == 0) && (control.FontPath == "")))
+                if ((mType == WatchDataType.TEXT_TYPE) || (mType == WatchDataType.BAR_TYPE)
+                    || ((mType == WatchDataType.NUM_TYPE) && ((param[0] & 0x01) == 0) && (control.FontPath == "")))
                 {
                     control.SetAddr(0);
                 }
@@ -492,7 +492,7 @@ namespace WatchDialTool.Fun
                     startAdd += control.GetDatasLength();
                 }
 
-                if (control.Type == 1 && (control.GetKeep() & 0x01) == 0x01)
+                if (control.Type == WatchDataType.POINT_TYPE && (control.GetKeep() & 0x01) == 0x01)
                 {
                     byte[] tempx = new byte[2];
                     Array.Copy(param, 4, tempx, 0, 2);
@@ -500,7 +500,7 @@ namespace WatchDialTool.Fun
                     control.SetParam(param);
                 }
                 temp = StructToBytes(control);
-                if (control.Type == 1 && (control.GetKeep() & 0x01) == 0x01)
+                if (control.Type == WatchDataType.POINT_TYPE && (control.GetKeep() & 0x01) == 0x01)
                 {
                     byte[] tempx = new byte[2];
                     Array.Copy(param, 4, tempx, 0, 2);
@@ -584,7 +584,7 @@ namespace WatchDialTool.Fun
             {
                 type = control.GetType();
                 param = control.GetByteParam();
-                if (type == 4 && param[0] == 1)
+                if (type == WatchDataType.NUM_TYPE && param[0] == 1)
                 {
                     string path = control.PicPath;
                     if (path == null || path == "")

@@ -29,7 +29,7 @@ namespace WatchDialTool.Fun
                 type1 = control.GetType1();
                 byte[] param = control.GetByteParam();
                 //time 1 旋转图片
-                if (type == 1) //旋转图片
+                if (type == WatchDataType.POINT_TYPE) //旋转图片
                 {
                     float compass = (float)DataProcess.BytesToInt(param, 4, 2) / 10;  //指南针校准
                     //旋转中心
@@ -51,7 +51,7 @@ namespace WatchDialTool.Fun
                     g.DrawImage(control.Pictures[0], -control.Rotacenter_X, -control.Rotacenter_Y, control.Pictures[0].Width, control.Pictures[0].Height);
                     g.ResetTransform();
                 }
-                else if ((type == 4) && ((param[0] & 0x04) > 0))
+                else if ((type == WatchDataType.NUM_TYPE) && ((param[0] & 0x04) > 0))
                 {
                     //滑动指针
 
@@ -74,13 +74,13 @@ namespace WatchDialTool.Fun
                     }
 
                 }
-                else if (((type == 2 && type1 != 17) || (type == 5) || ((type == 4) && ((param[0] & 0x01) == 0x01))) || type == 6)
+                else if (((type == WatchDataType.PICTURE_TYPE && type1 != WatchDataType.BACKGROUND_PICTURE_TYPE) || (type == WatchDataType.QUICK_BUTTON_TYPE) || ((type == WatchDataType.NUM_TYPE) && ((param[0] & 0x01) == 0x01))) || type == WatchDataType.BAR_TYPE)
                 {
                     g.DrawImage(control.Pictures[0], control.Picture_X - control.Pictures[0].Width / 2, control.Picture_Y - control.Pictures[0].Height / 2, control.Pictures[0].Width, control.Pictures[0].Height);
 
 
                     //自动不规则显示
-                    if (type == 2 && type1 == 20)
+                    if (type == WatchDataType.PICTURE_TYPE && type1 == WatchDataType.CLICK_PICTURE_TYPE)
                     {
                         if (control.AutoShow.idx != -1)  //当要显示的帧不为无效的时候
                         {
@@ -97,18 +97,18 @@ namespace WatchDialTool.Fun
                         }
                     }
                 }
-                else if (type == 3 || ((type == 4) && ((param[0] & 0x01) == 0x00)))  //文本或者字体
+                else if (type == WatchDataType.TEXT_TYPE || ((type == WatchDataType.NUM_TYPE) && ((param[0] & 0x01) == 0x00)))  //文本或者字体
                 {
                     byte[] tempP;
                     tempP = control.GetByteParam();
 
                     string str = "";
 
-                    if (type == 3)
+                    if (type == WatchDataType.TEXT_TYPE)
                     {
                         str = Type1Mode.Mode[tempP[0] - 1];
                     }
-                    else if (type == 4)  //文本
+                    else if (type == WatchDataType.NUM_TYPE)  //文本
                     {
                         if (type1 == 79)
                         {
@@ -224,7 +224,7 @@ namespace WatchDialTool.Fun
                 int type = control.GetType();
                 int type1 = control.GetType1();
 
-                if (type == 2 && type1 == 19)  //呼吸灯
+                if (type == WatchDataType.PICTURE_TYPE && type1 == WatchDataType.DITHER_TYPE)  //呼吸灯
                 {
                     if (control.GetTime() > 0)
                     {
@@ -234,14 +234,14 @@ namespace WatchDialTool.Fun
                         }
                     }
                 }
-                else if (type == 1) //指针
+                else if (type == WatchDataType.POINT_TYPE) //指针
                 {
 
                     //计算指针的中心坐标
                     control.Updata_RotaCenter();
 
                 }
-                else if (type == 2 && type1 == 20) //动态图片（不规则显示）
+                else if (type == WatchDataType.PICTURE_TYPE && type1 == WatchDataType.CLICK_PICTURE_TYPE) //动态图片（不规则显示）
                 {
                     //状态为显示时进行状态更改
                     if (control.GetTime() > 0)

@@ -18,8 +18,8 @@ namespace WatchDialTool.Fun
                 //*********************为：图片、R、进度条、L1、L2********************************
                 int type = pic.GetType();
                 byte[] arrByte = pic.GetByteParam();
-                if (pic.ScrathPicture == null && type != 3 && type != 5 && type != 4 ||
-                    pic.ScrathPicture == null && type == 4 && (arrByte[0] & 0x01) == 1)
+                if (pic.ScrathPicture == null && type != WatchDataType.TEXT_TYPE && type != WatchDataType.QUICK_BUTTON_TYPE && type != WatchDataType.NUM_TYPE ||
+                    pic.ScrathPicture == null && type == WatchDataType.NUM_TYPE && (arrByte[0] & 0x01) == 1)
                 {
                     byte[] data = null;
                     string savePath = pic.PicPath;
@@ -49,7 +49,7 @@ namespace WatchDialTool.Fun
                 }
                 else
                 {
-                    if (type == 3 || type == 5 || (type == 4 && (arrByte[0] & 0x01) == 0))
+                    if (type == WatchDataType.TEXT_TYPE || type == WatchDataType.QUICK_BUTTON_TYPE || (type == WatchDataType.NUM_TYPE && (arrByte[0] & 0x01) == 0))
                     {
                         if ((arrByte[0] & 0x01) == 0)//非透明控件
                         {

@@ -82,7 +82,7 @@ namespace WatchDialTool.Data
             byte[] temp = new byte[8];
             int type = GetType();
             num = GetType1();
-            if (type == 0x01)
+            if (type == WatchDataType.POINT_TYPE)
             {
                 temp = GetByteParam();
                 Rotacenter_X = DataProcess.BytesToInt16(temp, 0);
@@ -139,10 +139,10 @@ namespace WatchDialTool.Data
                 Pictures.Clear();
             }
             
-            if (Type == 0x03)
+            if (Type == WatchDataType.TEXT_TYPE)
             {
                 return;
-            }else if (Type == 0x04)
+            }else if (Type == WatchDataType.NUM_TYPE)
             {
                  if ((temp[0] & 0x01) == 0x01)
                  {
@@ -207,7 +207,7 @@ namespace WatchDialTool.Data
                     return;
                 }              
             }
-            else if (Type == 0x05)
+            else if (Type == WatchDataType.QUICK_BUTTON_TYPE)
             {
                 int[] temp1 = new int[3];
                 temp1[0] = DataProcess.BytesToInt(temp, 0, 2);
@@ -215,27 +215,27 @@ namespace WatchDialTool.Data
                 temp1[2] = System.Convert.ToByte(temp[4]);
                 ShowPicture = bitdisp.DrawRectangle(temp1[2].ToString(), temp1[0], temp1[1]);
                 Pictures.Add(ShowPicture);
-            }else if (Type == 0x06)
+            }else if (Type == WatchDataType.BAR_TYPE)
             {
                 Pictures.Add(bitdisp.DrawProgress());
-            }else if (Type == 0X01)
+            }else if (Type == WatchDataType.POINT_TYPE)
             {
                 Pictures.Clear();
                 Pictures.Add(ShowPicture);
             }
-            else if (Type == 0X02)
+            else if (Type == WatchDataType.PICTURE_TYPE)
             {
-                if (num == 19 || num == 20 || Type == 18)
+                if (num == WatchDataType.DITHER_TYPE || num == WatchDataType.CLICK_PICTURE_TYPE || Type == WatchDataType.BUTTON_TYPE)
                 {
                     if (mode == 1)
                     {
-                        if (num1 == 1 && num != 20)
+                        if (num1 == 1 && num != WatchDataType.CLICK_PICTURE_TYPE)
                         {
                             Pictures.Clear();
                             Pictures.Add(ShowPicture);
                             return;
                         }
-                        else if (num == 20)
+                        else if (num == WatchDataType.CLICK_PICTURE_TYPE)
                         {
                             Pictures.Clear();
                             int[] item = new int[2];

@@ -129,10 +129,10 @@ namespace WatchDialTool.Data
             int type = GetType();
             if (ver < 2)
             {
-                if (type == 5)
+                if (type == WatchDataType.QUICK_BUTTON_TYPE)
                 {
                     temp = 19;
-                }else if(type == 2  && inData >= 17)
+                }else if(type == WatchDataType.PICTURE_TYPE  && inData >= 17)
                 {
                     temp = (byte)(inData + 3);
                 }
@@ -242,7 +242,7 @@ namespace WatchDialTool.Data
             int[] tTime = null;
             if (inData.Length == 4)
             {
-                if (type == 5)
+                if (type == WatchDataType.QUICK_BUTTON_TYPE)
                 {
                     tTime = new int[3];
                     
@@ -256,7 +256,7 @@ namespace WatchDialTool.Data
                     }
                     temp[4] = System.Convert.ToByte(tTime[2]);
                 }
-                else if ( type == 1 )
+                else if ( type == WatchDataType.POINT_TYPE )
                 {
                     for (int i = 0; i < 2; i++)
                     {
