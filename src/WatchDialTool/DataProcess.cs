@@ -713,7 +713,6 @@ namespace WatchDialTool.Fun
 
 
 
-            temp = control.GetType();
             list.Add(control.GetByteType()); //1表达当前编译号
             list.Add(control.GetByteType1()); //2表达当前编译号
             list.Add(control.GetByteNum());  //数组表达当前编译号
@@ -754,7 +753,6 @@ namespace WatchDialTool.Fun
 
             WatchControl control = null;
 
-            String path = "";
             string type = "";
             while (idx < inLen)
             {
@@ -895,13 +893,13 @@ namespace WatchDialTool.Fun
 
                     if (versionMark >= 3)
                     {
-                        control.IsFilter = (inData[idx] == 1) ? true : false; //是否过滤
+                        control.IsFilter = inData[idx] == 1; //是否过滤
                         idx++;
                     }
 
                     if (versionMark >= 4)
                     {
-                        control.IsRle = (inData[idx] == 1) ? true : false;  //是否压缩
+                        control.IsRle = inData[idx] == 1;  //是否压缩
                         idx++;
                     }
 
@@ -951,8 +949,7 @@ namespace WatchDialTool.Fun
         public static byte[] MakeUserData(byte[] userID, byte[] id, byte[] dip)
         {
             List<byte> list = new List<byte>();
-            byte[] temp = new byte[2];
-            temp = BitConverter.GetBytes(((short)(16937)));
+            byte[] temp = BitConverter.GetBytes(((short)(16937)));
 
             list.AddRange(temp);
 

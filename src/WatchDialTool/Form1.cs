@@ -486,7 +486,7 @@ namespace WatchDialTool
             }
        
             Mode_comboBox.SelectedIndex = _selControl.ForMat == 3 ? 2 : _selControl.ForMat;
-            rotmode_checkBox.Checked = _selControl.RotMode == 1 ? true : false;
+            rotmode_checkBox.Checked = _selControl.RotMode == 1;
             filter_checkBox.Checked = _selControl.IsFilter;
             TryRle_checkBox.Checked = _selControl.IsRle;
         }
@@ -621,7 +621,7 @@ namespace WatchDialTool
             num = num == 2 ? 3 : num;
             _selControl.ForMat = (byte)num;
 
-            _selControl.RotMode = rotmode_checkBox.Checked == true ? (byte)1 : (byte)0;
+            _selControl.RotMode = rotmode_checkBox.Checked ? (byte)1 : (byte)0;
 
             _selControl.IsFilter = filter_checkBox.Checked;
             _selControl.IsRle = TryRle_checkBox.Checked;

@@ -29,8 +29,6 @@ namespace WatchDialTool.Fun
         /// <returns></returns>
         public Boolean StartConverter(ref int frameCount)
         {
-            string outFilePath = OutPath;
-            string inFileName = System.IO.Path.GetFileNameWithoutExtension(InPath);//文件名不带后缀
             //将gif源转图为内存图片
             System.Drawing.Image picture = System.Drawing.Image.FromFile(InPath, true);
             FrameDimension dimension = new FrameDimension(picture.FrameDimensionsList[0]);
@@ -40,7 +38,7 @@ namespace WatchDialTool.Fun
                 //进行拼图
                 Bitmap mergePic = PicMerge(picture, frameCount);
                 //保存拼接后的图片
-                mergePic.Save(outFilePath);
+                mergePic.Save(OutPath);
             }
             else
             {

@@ -99,14 +99,11 @@ namespace WatchDialTool.Fun
                 }
                 else if (type == WatchDataType.TEXT_TYPE || ((type == WatchDataType.NUM_TYPE) && ((param[0] & 0x01) == 0x00)))  //文本或者字体
                 {
-                    byte[] tempP;
-                    tempP = control.GetByteParam();
-
                     string str = "";
 
                     if (type == WatchDataType.TEXT_TYPE)
                     {
-                        str = Type1Mode.Mode[tempP[0] - 1];
+                        str = Type1Mode.Mode[param[0] - 1];
                     }
                     else if (type == WatchDataType.NUM_TYPE)  //文本
                     {

@@ -28,7 +28,7 @@ namespace WatchDialTool.Fun
                     {
                         if (pic.ForMat < 2)
                         {
-                            bool format = pic.ForMat == 1 ? true : false;
+                            bool format = pic.ForMat == 1;
                             data = PAR.PARFile.RawToPar(savePath, format, pic.IsRle, pic.RotMode, pic.IsFilter, ref message);
                         }
                         else if (pic.ForMat == 3)

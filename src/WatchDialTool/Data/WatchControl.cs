@@ -119,8 +119,7 @@ namespace WatchDialTool.Data
 
         public void UpdataPicture(int mode)
         {
-            int[] temp = new  int[2];
-            temp = GetXY1();
+            int[] temp = GetXY1();
             Picture_X = temp[0];
             Picture_Y = temp[1];
             SearchType(mode);
@@ -131,8 +130,7 @@ namespace WatchDialTool.Data
             BitMapProcess bitdisp = new BitMapProcess();
             int num = GetType1();
             int num1 = GetNum();
-            byte[] temp = new byte[8];
-            temp = GetByteParam();
+            byte[] temp = GetByteParam();
             Type = GetType();
             if (Pictures != null && mode == 0x01)
             {
@@ -212,7 +210,7 @@ namespace WatchDialTool.Data
                 int[] temp1 = new int[3];
                 temp1[0] = DataProcess.BytesToInt(temp, 0, 2);
                 temp1[1] = DataProcess.BytesToInt(temp, 2, 2);
-                temp1[2] = System.Convert.ToByte(temp[4]);
+                temp1[2] = temp[4];
                 ShowPicture = bitdisp.DrawRectangle(temp1[2].ToString(), temp1[0], temp1[1]);
                 Pictures.Add(ShowPicture);
             }else if (Type == WatchDataType.BAR_TYPE)
@@ -238,8 +236,7 @@ namespace WatchDialTool.Data
                         else if (num == WatchDataType.CLICK_PICTURE_TYPE)
                         {
                             Pictures.Clear();
-                            int[] item = new int[2];
-                            item = DataProcess.BytesToInts(temp, 3, 2, 2);
+                            int[] item = DataProcess.BytesToInts(temp, 3, 2, 2);
                             ShowPicture = bitdisp.DrawRectangle("", item[0], item[1]);
                             GetPicture();
                             AutoShow = new AutoPicture(bitdisp.MdCut(Picture, GetNum()));
@@ -293,12 +290,11 @@ namespace WatchDialTool.Data
         //绘制图片
         private void DrowControl()
         {
-            byte[] temp = new byte[8];
-            temp = GetByteParam();
+            byte[] temp = GetByteParam();
             int[] temp1 = new int[3];
             temp1[0] = DataProcess.BytesToInt(temp, 0, 2);
             temp1[1] = DataProcess.BytesToInt(temp, 2, 2);
-            temp1[2] = System.Convert.ToByte(temp[4]);
+            temp1[2] = temp[4];
             ShowPicture = new System.Drawing.Bitmap(temp1[0], temp1[1]);
             Graphics graphics = Graphics.FromImage(ShowPicture);
             Pen pen = new Pen(Color.Red);
@@ -326,13 +322,13 @@ namespace WatchDialTool.Data
                 try
                 {
                     gif.StartConverter(ref num);
-                    srcImage = (Bitmap)Bitmap.FromFile(path);
+                    srcImage = Image.FromFile(path);
                     SetNum(num);
                 }
                 catch (System.Exception)
                 {
                     MessageBox.Show("GIF拼图超过限制高度");
-                    srcImage = (Bitmap)Bitmap.FromFile(PicPath);
+                    srcImage = Image.FromFile(PicPath);
                 }
             }
             ShowPicture = new Bitmap(srcImage, srcImage.Width, srcImage.Height);
@@ -366,8 +362,7 @@ namespace WatchDialTool.Data
             string temp1 = DataProcess.GetTime(mode);
             List<Bitmap> pictures = new List<Bitmap>();
             BitMapProcess bitdisp = new BitMapProcess();
-            byte[] temp = new byte[8];
-            temp = GetByteParam();
+            byte[] temp = GetByteParam();
             int num = 0;
             Pictures.Clear();
             if ( (temp[0] & 0X04) > 0)
@@ -411,8 +406,7 @@ namespace WatchDialTool.Data
         {
             List<Bitmap> pictures = new List<Bitmap>();
             BitMapProcess bitdisp = new BitMapProcess();
-            byte[] temp = new byte[8];
-            temp = GetByteParam();
+            byte[] temp = GetByteParam();
             Pictures.Clear();
             for (int i = 0; i < num; ++i)
             {

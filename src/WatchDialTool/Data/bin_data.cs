@@ -66,7 +66,7 @@ namespace WatchDialTool.Data
 
         public int GetType()
         {
-            return System.Convert.ToInt16(_headerdata.Type);
+            return _headerdata.Type;
         }
 
         public byte GetByteType()
@@ -108,7 +108,7 @@ namespace WatchDialTool.Data
 
         public int GetType1()
         {
-            return System.Convert.ToInt16(_headerdata.Type1);
+            return _headerdata.Type1;
         }
         public byte GetByteType1()
         {
@@ -142,7 +142,7 @@ namespace WatchDialTool.Data
 
         public int GetNum()
         {
-            return System.Convert.ToInt16(_headerdata.Num);
+            return _headerdata.Num;
         }
 
         public byte GetByteNum()
@@ -167,7 +167,7 @@ namespace WatchDialTool.Data
 
         public int GetKeep()
         {
-            return System.Convert.ToInt16(_headerdata.Keep);
+            return _headerdata.Keep;
         }
 
         public byte GetByteKeep()
@@ -229,8 +229,6 @@ namespace WatchDialTool.Data
 
         public byte[] GetByteParam()
         {
-            byte[] temp = new byte[8];
-            System.Array.Copy(_headerdata.Param, 0x00, temp, 0x00, 8);
             return _headerdata.Param;
         }
 
