@@ -753,7 +753,7 @@ namespace WatchDialTool.Fun
 
             WatchControl control = null;
 
-            string type = "";
+            string relativePath = "";
             while (idx < inLen)
             {
                 //寻找头部
@@ -824,19 +824,19 @@ namespace WatchDialTool.Fun
                         tempBytes = new byte[pathLength];
                         Array.Copy(inData, idx, tempBytes, 0, pathLength);
                         idx += pathLength;
-                        type = Encoding.UTF8.GetString(tempBytes);
+                        relativePath = Encoding.UTF8.GetString(tempBytes);
 
                         int pathID = -1;
-                        if (Path.GetExtension(type) == ".bin")
+                        if (Path.GetExtension(relativePath) == ".bin")
                         {
-                            control.FontPath = OpFile.GetAbsolutePath(type, savePath);//绝对路径
+                            control.FontPath = OpFile.GetAbsolutePath(relativePath, savePath);//绝对路径
                             pathID = DataProcess.FindListViewID(listView, control.FontPath);
 
                         }
                         else
                         {
                             //将相对路径转换为 绝对路径 方便处理
-                            control.PicPath = OpFile.GetAbsolutePath(type, savePath);
+                            control.PicPath = OpFile.GetAbsolutePath(relativePath, savePath);
                             pathID = DataProcess.FindListViewID(listView, control.PicPath);
                             control.show();
                         }

@@ -124,11 +124,11 @@ namespace WatchDialTool.Fun
 
                     Font font = new Font("宋体", 12);
                     SizeF stringSize = g.MeasureString(str, font);
-                    int[] a = new int[2];
-                    a[0] = (int)stringSize.Width;
-                    a[1] = (int)stringSize.Height;
-                    control.SetWH(a);
-                    g.DrawString(str, font, Brushes.White, control.Picture_X - a[0] / 2, control.Picture_Y - a[1] / 2);
+                    int[] w_h = new int[2];
+                    w_h[0] = (int)stringSize.Width;
+                    w_h[1] = (int)stringSize.Height;
+                    control.SetWH(w_h);
+                    g.DrawString(str, font, Brushes.White, control.Picture_X - w_h[0] / 2, control.Picture_Y - w_h[1] / 2);
                     font.Dispose();
 
 

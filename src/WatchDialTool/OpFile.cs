@@ -87,10 +87,10 @@ namespace WatchDialTool.Fun
             {
                 //获取本地图片宽高
                 string[] filename = System.IO.Path.GetFileNameWithoutExtension(path).Split('_');
-                string height = filename[filename.Length - 2];
-                string width = filename[filename.Length - 1];
-                w_h[0] = Convert.ToInt16(height);
-                w_h[1] = Convert.ToInt16(width);
+                string width = filename[filename.Length - 2];
+                string height = filename[filename.Length - 1];
+                w_h[0] = Convert.ToInt16(width);
+                w_h[1] = Convert.ToInt16(height);
             }
             catch (Exception)
             {
@@ -169,24 +169,24 @@ namespace WatchDialTool.Fun
         public static string GetAbsolutePath(string path, string SavePath)
         {
             string AllPath = "";
-            string P = "";
-            string[] a = path.Split(Path.DirectorySeparatorChar);
+            string parent = "";
+            string[] patharr = path.Split(Path.DirectorySeparatorChar);
             int i = 0;
-            foreach (String item in a)
+            foreach (String item in patharr)
             {
                 if (item == "..") { i += 1; }
             }
-            P = SavePath;
+            parent = SavePath;
             if (i > 0)
             {
                 for (int j = 0; j < i; j++)
                 {
-                    P = P.Substring(0, P.LastIndexOf(Path.DirectorySeparatorChar));
+                    parent = parent.Substring(0, parent.LastIndexOf(Path.DirectorySeparatorChar));
                 }
-                AllPath = P;
-                for (int j = i; j < a.Length; j++)
+                AllPath = parent;
+                for (int j = i; j < patharr.Length; j++)
                 {
-                    AllPath = AllPath + Path.DirectorySeparatorChar + a[j];
+                    AllPath = AllPath + Path.DirectorySeparatorChar + patharr[j];
                 }
             }
             else
@@ -208,10 +208,10 @@ namespace WatchDialTool.Fun
             {
                 //{字体图片}_{列数}_{行数}	//字体数据依次存储每一列，多列宽度依次相加
                 string[] filename = System.IO.Path.GetFileNameWithoutExtension(path).Split('_');
-                string height = filename[filename.Length - 2];
-                string width = filename[filename.Length - 1];
-                w_h[0] = Convert.ToInt16(height);
-                w_h[1] = Convert.ToInt16(width);
+                string width = filename[filename.Length - 2];
+                string height = filename[filename.Length - 1];
+                w_h[0] = Convert.ToInt16(width);
+                w_h[1] = Convert.ToInt16(height);
             }
             catch (Exception)
             {

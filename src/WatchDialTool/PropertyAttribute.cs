@@ -28,7 +28,7 @@ namespace WatchDialTool.Fun
                         case "CategoryAttribute":
                             fieldStr = "categoryValue";
                             break;
-                        case "DescriptionAttrubute":
+                        case "DescriptionAttribute":
                             fieldStr = "description";
                             break;
                         case "DisplayNameAttribute":
