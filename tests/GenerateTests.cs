@@ -123,6 +123,23 @@ public class GenerateTests : MainWindowTest
     }
 
     [Fact]
+    public void FontNumber_GeneratedAgain_HoldsItsFontOnce()
+    {
+        WatchControl number = new WatchControl();
+        number.SetType(WatchDataType.NUM_TYPE);
+        number.SetType1(65);
+        number.SetParam(new byte[8]);
+        number.FontPath = Path.Combine(_dir, "font_16_16.bin");
+        File.WriteAllBytes(number.FontPath, new byte[] { 1, 2, 3, 4, 5 });
+        List<WatchControl> controls = new List<WatchControl> { number };
+
+        byte[] first = Generate(controls, Path.Combine(_dir, "dial.bin"));
+        byte[] second = Generate(controls, Path.Combine(_dir, "dial.bin"));
+
+        Assert.Equal(first, second);
+    }
+
+    [Fact]
     public void Argb8888_KeepsEveryChannelInBgraOrder()
     {
         byte[] data = Convert(2, 1, (x, y) => x == 0 ? Color.FromArgb(128, 255, 0, 255) : Color.FromArgb(255, 200, 100, 50), 1, false, 0, true);

@@ -35,6 +35,22 @@ public class MainFormTests : MainWindowTest
         return l.Visible ? l.Text : null;
     }
 
+    /// <summary>Adds a control, makes it a number of the given binding and parameters (with its picture) and picks it in the list.</summary>
+    private WatchControl AddNumber(int type2, byte[] param, string picture = null)
+    {
+        Ui.Press(_form, "AddControl_button");
+        if (picture != null)
+        {
+            Ui.Attach(_form, picture);
+        }
+        WatchControl control = Ui.Selected(_form);
+        control.SetType(WatchDataType.NUM_TYPE);
+        control.SetType1(type2);
+        control.SetParam(param);
+        Ui.Handler(_form, "ListView_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        return control;
+    }
+
     [Fact]
     public void Start_ShowsTitleWithVersionAndThePreviewWindowFollows()
     {
@@ -85,12 +101,7 @@ public class MainFormTests : MainWindowTest
     [Fact]
     public void NumberOfSubType81_KeepsItsChannel()
     {
-        Ui.Press(_form, "AddControl_button");
-        WatchControl control = Ui.Selected(_form);
-        control.SetType(WatchDataType.NUM_TYPE);
-        control.SetType1(81);
-        control.SetParam(new byte[8]);
-        Ui.Handler(_form, "ListView_MouseClick", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        WatchControl control = AddNumber(81, new byte[8]);
         ComboBox channel = Ui.Field<ComboBox>(_form, "Param2_comboBox");
         Assert.True(channel.Visible);
 
@@ -99,6 +110,21 @@ public class MainFormTests : MainWindowTest
 
         Assert.Equal(3, control.GetByteParam()[1]);
         Assert.Equal(3, channel.SelectedIndex);
+    }
+
+    [Fact]
+    public void PictureNumber_SplitDigitsShowsTheSpacingAndUnsplittingHidesAndClearsIt()
+    {
+        WatchControl control = AddNumber(65, new byte[] { 1, 0, 0, 0, 0, 0, 0, 0 }, Ui.Picture(Path.Combine(_dir, "digits.png"), 40, 6, (x, y) => Color.White));
+
+        Ui.Enter(_form, "Param3_textBox", "1");
+        Assert.Equal("X间隔", Visible("Param4_label"));
+        Ui.Enter(_form, "Param4_textBox", "5");
+        Assert.Equal(5, control.GetByteParam()[1]);
+
+        Ui.Enter(_form, "Param3_textBox", "0");
+        Assert.Null(Visible("Param4_label"));
+        Assert.Equal(new byte[] { 1, 0, 0, 0, 0, 0, 0, 0 }, control.GetByteParam());
     }
 
     [Fact]
@@ -194,6 +220,9 @@ public class MainFormTests : MainWindowTest
         Assert.Empty(ListNames());
         Assert.Empty(Controls());
         Assert.False(Ui.Drawn(Board(), new Rectangle(0, 0, 320, 385)));
+
+        Ui.Enter(_form, "LocationX_textBox", "5");
+        Assert.Null(Ui.Selected(_form));
     }
 
     [Fact]
@@ -259,6 +288,11 @@ public class MainFormTests : MainWindowTest
         Assert.Equal(new Size(512, 300), Board().Size);
         Ui.Press(_form, "AddControl_button");
         Assert.Equal(new[] { 256, 150 }, Ui.Selected(_form).GetXY1());
+
+        Ui.Enter(_form, "Width_textBox", "0");
+        Ui.Enter(_form, "Height_textBox", "");
+        Assert.Equal("1", Ui.Field<TextBox>(_form, "Width_textBox").Text);
+        Assert.Equal(new Size(1, 1), Board().Size);
     }
 
     [Fact]

@@ -79,6 +79,16 @@ public class ProjectFileTests
     }
 
     [Fact]
+    public void TransBinName_ChangesOnlyTheFileExtension()
+    {
+        string dir = Path.Combine("pics.png", "sub");
+
+        Assert.Equal(Path.Combine(dir, "pic_2_3.bin"), OpFile.TransBinName(Path.Combine(dir, "pic.png"), "_2_3"));
+        Assert.Equal(Path.Combine(dir, "pic.bin"), OpFile.TransBinName(Path.Combine(dir, "pic")));
+        Assert.Equal(Path.Combine(dir, "pic.bmp"), OpFile.TransBmpName(Path.Combine(dir, "pic.png")));
+    }
+
+    [Fact]
     public void Project_SavedWhereNoFileCanBeWritten_ReportsTheFailure()
     {
         string path = Path.Combine(Ui.TempDir(), "none", "dial.txt");

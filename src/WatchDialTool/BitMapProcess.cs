@@ -99,7 +99,11 @@ namespace WatchDialTool.Fun
             {
                 lts.Add(inPics[len - 1]);
             }
-            return TdMerges(lts.ToArray());
+            Bitmap[] outPics = TdMerges(lts.ToArray());
+            //释放本层拼出、下一层又已拼接过的中间图
+            lts.RemoveAll(pic => System.Array.IndexOf(inPics, pic) >= 0 || System.Array.IndexOf(outPics, pic) >= 0);
+            lts.ForEach(pic => pic.Dispose());
+            return outPics;
         }
 
         /// <summary>
@@ -137,6 +141,7 @@ namespace WatchDialTool.Fun
             g.DrawRectangle(p, 0, 0, width - 1, height - 1);
             //将提示写到图片中
             g.DrawString(text, font, Brushes.Red, point);
+            p.Dispose();
             font.Dispose();
             g.Dispose();
             return bmp;
@@ -152,6 +157,7 @@ namespace WatchDialTool.Fun
             destiantionBitmap = new Bitmap(sourceBitmap.Width, sourceBitmap.Height);
             Graphics g = Graphics.FromImage(destiantionBitmap);
             g.DrawImage(sourceBitmap, 0, 0, sourceBitmap.Width, sourceBitmap.Height);
+            g.Dispose();
         }
 
         /// <summary>
@@ -175,6 +181,9 @@ namespace WatchDialTool.Fun
             font.Dispose();
             Graphics g2 = Graphics.FromImage(pic);
             g2.DrawImage(picture, new Rectangle(x, y, w_h[0], w_h[1]), new Rectangle(0, 0, w_h[0], w_h[1]), GraphicsUnit.Pixel);//在原图上指定位置画图 
+            g.Dispose();
+            g2.Dispose();
+            picture.Dispose();
             return w_h;
         }
 

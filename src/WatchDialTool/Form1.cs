@@ -847,9 +847,9 @@ namespace WatchDialTool
 
                 }
             }
-            catch (Exception) 
+            catch (Exception ex) 
             { 
-
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -926,7 +926,7 @@ namespace WatchDialTool
                 if (textSize.Width > columnWidth)
                 {
                     // 如果文本宽度超过列宽度，则滚动显示
-                    e.Graphics.Clip = new Region(e.Bounds);
+                    e.Graphics.SetClip(e.Bounds);
                     e.Graphics.DrawString(text, e.SubItem.Font, Brushes.Black, e.Bounds.Left - _scrollOffset, e.Bounds.Top);
                 }
                 else
@@ -1670,11 +1670,11 @@ namespace WatchDialTool
         private void DipTextBox_Visited(object sender, EventArgs e)
         {
             TextBox tmpBox = sender as TextBox;
-            int tmp = Convert.ToInt32(tmpBox.Text);
+            int.TryParse(tmpBox.Text, out int tmp);
             Size dip = new Size(_dip.Width,_dip.Height);
             Gdi MyGdi = new Gdi();
 
-            DataProcess.Compare(ref tmp, 512, 0);
+            DataProcess.Compare(ref tmp, 512, 1);
 
             if (tmpBox == Width_textBox)
             {
@@ -1867,10 +1867,11 @@ namespace WatchDialTool
                                 Param5_label.Text = "Y间隔";
 
                             }
-                            else if(tmpBox == Param3_textBox && tmp == 1)
+                            else if(tmpBox == Param3_textBox && tmp == 0)
                             {
                                 ParamControls_Enable(false, 3, 2);
-                                ParamControl_Clear();
+                                Param4_textBox.Text = "0";
+                                Param5_textBox.Text = "0";
                             }
 
                         }
@@ -2265,6 +2266,7 @@ namespace WatchDialTool
             FilePath_label.Text             = "";
 
             DrawingBrod_Refresh();
+            _selControl = null;
             if (_tmr != null)
             {
                 _tmr.Start();

@@ -30,22 +30,24 @@ namespace WatchDialTool.Fun
         public Boolean StartConverter(ref int frameCount)
         {
             //将gif源转图为内存图片
-            System.Drawing.Image picture = System.Drawing.Image.FromFile(InPath, true);
-            FrameDimension dimension = new FrameDimension(picture.FrameDimensionsList[0]);
-            frameCount = picture.GetFrameCount(dimension);
-            if (picture.Height * frameCount <= 32767)
+            using (System.Drawing.Image picture = System.Drawing.Image.FromFile(InPath, true))
             {
-                //进行拼图
-                Bitmap mergePic = PicMerge(picture, frameCount);
-                //保存拼接后的图片
-                mergePic.Save(OutPath);
+                FrameDimension dimension = new FrameDimension(picture.FrameDimensionsList[0]);
+                frameCount = picture.GetFrameCount(dimension);
+                if (picture.Height * frameCount <= 32767)
+                {
+                    //进行拼图
+                    using (Bitmap mergePic = PicMerge(picture, frameCount))
+                    {
+                        //保存拼接后的图片
+                        mergePic.Save(OutPath);
+                    }
+                }
+                else
+                {
+                    throw new Exception("GIF拼图超过限制高度");
+                }
             }
-            else
-            {
-                picture.Dispose();
-                throw new Exception("GIF拼图超过限制高度");
-            }
-            picture.Dispose();
             return true;
         }
         /// <summary>

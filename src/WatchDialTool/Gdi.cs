@@ -9,6 +9,10 @@ namespace WatchDialTool.Fun
 {
     class Gdi
     {
+        /// <summary>
+        /// 动态图片随机位置，同一次刷新的各控件共用一个
+        /// </summary>
+        private Random _random = new Random();
 
         /// <summary>
         /// 加载背景图片
@@ -253,10 +257,8 @@ namespace WatchDialTool.Fun
                                 pic_location[0] = pic_location[0] - control.ShowPicture.Width / 2; //调整为左上角的位置
                                 pic_location[1] = pic_location[1] - control.ShowPicture.Height / 2;
 
-                                Random ran = new Random();
-
-                                x = ran.Next(pic_location[0], pic_location[0] + control.ShowPicture.Width);
-                                y = ran.Next(pic_location[1], pic_location[1] + control.ShowPicture.Height);
+                                x = _random.Next(pic_location[0], pic_location[0] + control.ShowPicture.Width);
+                                y = _random.Next(pic_location[1], pic_location[1] + control.ShowPicture.Height);
 
                                 control.AutoShow.location = new Point(x, y);
                             }

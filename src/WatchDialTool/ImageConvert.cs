@@ -37,6 +37,7 @@ namespace WatchDialTool.Fun
                             //RGB565
                             Bitmap bp = (Bitmap)Image.FromFile(pic.PicPath);
                             data = op.ImageToRgb565(bp);
+                            bp.Dispose();
                             message = "OK";
                         }
                         pic.Data.Add(data);//加入合并变量中
@@ -55,6 +56,7 @@ namespace WatchDialTool.Fun
                         {
                             if (pic.FontPath != null && pic.ScrathPicture == null)
                             {
+                                pic.ClearData();
                                 if (File.Exists(pic.FontPath))
                                 {
                                     byte[] data = OpFile.Read_File(pic.FontPath);

@@ -109,7 +109,7 @@ namespace WatchDialTool.Fun
         /// <returns></returns>
         public static string TransBinName(string filename, string str_add)
         {
-            return filename.Replace(System.IO.Path.GetExtension(filename), str_add + ".bin");
+            return System.IO.Path.ChangeExtension(filename, null) + str_add + ".bin";
         }
 
         public static string TransBinName(string path)
@@ -119,7 +119,7 @@ namespace WatchDialTool.Fun
         // 将原图路径转换为.bmp格式的路径
         public static string TransBmpName(string path)
         {
-            return path.Replace(Path.GetExtension(path), ".bmp");
+            return Path.ChangeExtension(path, ".bmp");
         }
 
         /// <summary>

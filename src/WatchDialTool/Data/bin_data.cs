@@ -229,7 +229,9 @@ namespace WatchDialTool.Data
 
         public byte[] GetByteParam()
         {
-            return _headerdata.Param;
+            byte[] temp = new byte[8];
+            System.Array.Copy(_headerdata.Param, 0x00, temp, 0x00, 8);
+            return temp;
         }
 
 
